@@ -95,15 +95,15 @@ namespace XLua.CSObjectWrap
 		                    {
                                 string plainText  = XLua.LuaDLL.Lua.lua_tostring(L, 2);
                                 QRCoder.QRCodeGenerator.ECCLevel eccLevel;translator.Get(L, 3, out eccLevel);
-                                bool fn_param3 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
-                                bool fn_param4 = XLua.LuaDLL.Lua.lua_toboolean(L, 5);
+                                bool forceUtf8 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
+                                bool utf8BOM = XLua.LuaDLL.Lua.lua_toboolean(L, 5);
                                 QRCoder.QRCodeGenerator.EciMode eciMode;translator.Get(L, 6, out eciMode);
                                 // The version argument must be a Lua number. A fractional number
                                 // is converted to an int by xlua_tointeger, so the value that
                                 // reaches CreateQrCode may differ from the one the script passed.
                                 int requestedVersion = (int)XLua.LuaDLL.Lua.xlua_tointeger(L, 7);
                                 
-                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, fn_param3, fn_param4, eciMode, requestedVersion );
+                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, forceUtf8, utf8BOM, eciMode, requestedVersion );
                                 translator.Push(L, gen_ret);
                                 return 1;
                             }
@@ -117,14 +117,14 @@ namespace XLua.CSObjectWrap
 		                    {
                                 string plainText  = XLua.LuaDLL.Lua.lua_tostring(L, 2);
                                 QRCoder.QRCodeGenerator.ECCLevel eccLevel;translator.Get(L, 3, out eccLevel);
-                                bool fn_param3 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
-                                bool fn_param4 = XLua.LuaDLL.Lua.lua_toboolean(L, 5);
+                                bool forceUtf8 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
+                                bool utf8BOM = XLua.LuaDLL.Lua.lua_toboolean(L, 5);
                                 QRCoder.QRCodeGenerator.EciMode eciMode;translator.Get(L, 6, out eciMode);
                                 // When the script leaves the version out, -1 is passed, the same
                                 // value the shorter forms below use.
                                 int requestedVersion = -1;
                                 
-                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, fn_param3, fn_param4, eciMode, requestedVersion );
+                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, forceUtf8, utf8BOM, eciMode, requestedVersion );
                                 translator.Push(L, gen_ret);
                                 return 1;
                             }
@@ -138,14 +138,14 @@ namespace XLua.CSObjectWrap
 		                    {
                                 string plainText  = XLua.LuaDLL.Lua.lua_tostring(L, 2);
                                 QRCoder.QRCodeGenerator.ECCLevel eccLevel;translator.Get(L, 3, out eccLevel);
-                                bool fn_param3 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
-                                bool fn_param4 = XLua.LuaDLL.Lua.lua_toboolean(L, 5);
+                                bool forceUtf8 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
+                                bool utf8BOM = XLua.LuaDLL.Lua.lua_toboolean(L, 5);
                                 // If the script passes no EciMode, this uses EciMode.Default and a
                                 // version of -1.
                                 QRCoder.QRCodeGenerator.EciMode eciMode= QRCoder.QRCodeGenerator.EciMode.Default;
                                 int requestedVersion = -1;
                                 
-                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, fn_param3, fn_param4, eciMode, requestedVersion );
+                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, forceUtf8, utf8BOM, eciMode, requestedVersion );
                                 translator.Push(L, gen_ret);
                                 return 1;
                             }
@@ -159,14 +159,14 @@ namespace XLua.CSObjectWrap
 		                    {
                                 string plainText  = XLua.LuaDLL.Lua.lua_tostring(L, 2);
                                 QRCoder.QRCodeGenerator.ECCLevel eccLevel;translator.Get(L, 3, out eccLevel);
-                                bool fn_param3 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
+                                bool forceUtf8 = XLua.LuaDLL.Lua.lua_toboolean(L, 4);
                                 // If only one boolean is given, it fills the first boolean
                                 // parameter and the second is false.
-                                bool fn_param4 = false;
+                                bool utf8BOM = false;
                                 QRCoder.QRCodeGenerator.EciMode eciMode= QRCoder.QRCodeGenerator.EciMode.Default;
                                 int requestedVersion = -1;
                                 
-                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, fn_param3, fn_param4, eciMode, requestedVersion );
+                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, forceUtf8, utf8BOM, eciMode, requestedVersion );
                                 translator.Push(L, gen_ret);
                                 return 1;
                             }
@@ -183,12 +183,12 @@ namespace XLua.CSObjectWrap
                                 // This is the shortest text form, with only text and
                                 // error-correction level. Both booleans become false, and the mode
                                 // and version take the same defaults as above.
-                                bool fn_param3 = false;
-                                bool fn_param4 = false;
+                                bool forceUtf8 = false;
+                                bool utf8BOM = false;
                                 QRCoder.QRCodeGenerator.EciMode eciMode= QRCoder.QRCodeGenerator.EciMode.Default;
                                 int requestedVersion = -1;
                                 
-                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, fn_param3, fn_param4, eciMode, requestedVersion );
+                                QRCoder.QRCodeData gen_ret = gen_to_be_invoked.CreateQrCode( plainText, eccLevel, forceUtf8, utf8BOM, eciMode, requestedVersion );
                                 translator.Push(L, gen_ret);
                                 return 1;
                             }
